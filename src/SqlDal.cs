@@ -34,8 +34,8 @@ namespace MyDal
         }
         void AddParameterToOrac(OdbcCommand comm)
         {
-            // Clears first so running the command again never duplicates parameters; ODBC binds by
-            // position, so collection order must match the placeholders.
+            // Each call's finally clears them from its command so that running again can add them to a
+            // new one; ODBC binds by position, so collection order must match the placeholders.
             comm.Parameters.Clear();
             foreach (OdbcParameter prm in Params)
                 comm.Parameters.Add(prm);
@@ -53,10 +53,10 @@ namespace MyDal
        /// </summary>
        public int MExeCuteNonQuery(string query)
         {
+            OdbcCommand comm = new OdbcCommand(query, Conn);
             OpenConnection();
             try
             {
-                OdbcCommand comm = new OdbcCommand(query, Conn);
                 AddParameterToOrac(comm);
                 // Returns the affected row count reported by the driver.
                 int resualt= comm.ExecuteNonQuery();
@@ -64,6 +64,7 @@ namespace MyDal
             }
             finally
             {
+                comm.Parameters.Clear();
                 CloseConnection();
             }
         }
