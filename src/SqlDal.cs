@@ -59,8 +59,7 @@ namespace MyDal
             {
                 AddParameterToOrac(comm);
                 // Returns the affected row count reported by the driver.
-                int resualt= comm.ExecuteNonQuery();
-                return resualt;
+                return comm.ExecuteNonQuery();
             }
             finally
             {
